@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace NewRowInEditMode
+{
+    public partial class App : System.Windows.Application
+    {
+    }
+}
