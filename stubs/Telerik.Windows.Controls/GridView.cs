@@ -38,8 +38,8 @@ namespace Telerik.Windows.Controls.GridView
         {
             GridViewNewRow newRow = (GridViewNewRow)this.Template.FindName("PART_AddNewRow", this);
             // The DataGrid shares this view of the items, so it shows the new item at once.
-            newRow.View = this.Items;
-            object item = newRow.View.AddNew();
+            IEditableCollectionView items = this.Items;
+            object item = items.AddNew();
             newRow.Items.Clear();
             foreach (PropertyInfo property in item.GetType().GetProperties())
             {
@@ -60,13 +60,12 @@ namespace Telerik.Windows.Controls.GridView
             this.ItemsPanel = new ItemsPanelTemplate(panel);
         }
 
-        internal IEditableCollectionView View { get; set; }
-
         protected override void OnKeyDown(KeyEventArgs e)
         {
             if (e.Key == Key.Enter)
             {
-                this.View.CommitNew();
+                IEditableCollectionView items = ((ItemsControl)this.TemplatedParent).Items;
+                items.CommitNew();
                 // Collapsed, so that the next new item makes the row visible again.
                 this.Visibility = Visibility.Collapsed;
             }
